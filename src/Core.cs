@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Net;
 using Eu.Dedalus.MilleCommons.Utility;
-using Eu.Dedalus.MilleCommons.Beans.Beans;
 using System.Xml;
 using DAO.Millewin;
 
@@ -180,7 +179,7 @@ namespace FSEINI
                         }
                     }
 
-                    if (responseWS.Esito != "informativaKO" && responseWS.Esito != "informativaWARN" && responseWS.Esito != "recuperoKO")
+                    if (responseWS.Esito != "informativaOK" && responseWS.Esito != "recuperoOK" && responseWS.Esito != "informativaKO" && responseWS.Esito != "informativaWARN" && responseWS.Esito != "recuperoKO")
                     {
                         warning = "invalid result: " + responseWS.Esito;
                     }
@@ -1085,7 +1084,7 @@ namespace FSEINI
             req.Timeout = 40000;
             req.Method = "POST";
             req.ContentType = "multipart/form-data; boundary=FseMetadatiBoundary";
-            req.Headers.Add("Accept: application/json");
+            req.Accept = "application/json";
             string authInfo = "Basic " + Convert.ToBase64String(new UTF8Encoding().GetBytes(user + ":" + password), Base64FormattingOptions.None);
             req.Headers.Add("Authorization", authInfo);
 
@@ -1221,7 +1220,6 @@ namespace FSEINI
                 log.Debug(nomeMetodo + " - calling FSE web service to send document metadata and retrieve response");
                 using (System.Net.HttpWebResponse resp = (System.Net.HttpWebResponse)req.GetResponse())
                 {
-                    req.GetRequestStream().Close();
                     log.Debug(nomeMetodo + " - after call to FSE web service to send document metadata and retrieve response");
                     if (resp != null)
                     {

@@ -484,6 +484,9 @@ namespace FSEINI.fseComunicazioneConsensi {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3056.0")]
+    public delegate void comunicazioneConsensiCompletedEventHandler(object sender, comunicazioneConsensiCompletedEventArgs e);
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3056.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class comunicazioneConsensiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {

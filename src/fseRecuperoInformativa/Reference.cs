@@ -328,6 +328,10 @@ namespace FSEINI.fseRecuperoInformativa {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3056.0")]
+    public delegate void recuperoInformativaCompletedEventHandler(object sender, recuperoInformativaCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3056.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class recuperoInformativaCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {

@@ -512,6 +512,210 @@ namespace FSEINI.fseRicercaDocumenti {
     }
 
     /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tipodatiricercadocumenti.xsd.fse.ini.finanze.it")]
+    public class erroreType {
+        
+        private string codEsitoField;
+        
+        private string esitoField;
+        
+        /// <remarks/>
+        public string codEsito {
+            get {
+                return this.codEsitoField;
+            }
+            set {
+                this.codEsitoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string esito {
+            get {
+                return this.esitoField;
+            }
+            set {
+                this.esitoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tipodatiricercadocumenti.xsd.fse.ini.finanze.it")]
+    public class cfAssistitoType {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tipodatiricercadocumenti.xsd.fse.ini.finanze.it")]
+    public class eventCodeListType {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ricercadocumentirichiesta.xsd.fse.ini.finanze.it")]
+    public class RicercaDocumentiRichiesta {
+        
+        private string identificativoUtenteField;
+        
+        private string pinCodeField;
+        
+        private string identificativoOrganizzazioneField;
+        
+        private string ruoloUtenteField;
+        
+        private string contestoOperativoField;
+        
+        private string identificativoAssistitoField;
+        
+        private string presaInCaricoField;
+        
+        private string identificativoApplicativoRichiedenteField;
+        
+        private string fornitoreApplicativoRichiedenteField;
+        
+        private string versioneApplicativoRichiedenteField;
+        
+        private string dataRicercaDAField;
+        
+        private string dataRicercaAField;
+        
+        /// <remarks/>
+        public string IdentificativoUtente {
+            get {
+                return this.identificativoUtenteField;
+            }
+            set {
+                this.identificativoUtenteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string pinCode {
+            get {
+                return this.pinCodeField;
+            }
+            set {
+                this.pinCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IdentificativoOrganizzazione {
+            get {
+                return this.identificativoOrganizzazioneField;
+            }
+            set {
+                this.identificativoOrganizzazioneField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string RuoloUtente {
+            get {
+                return this.ruoloUtenteField;
+            }
+            set {
+                this.ruoloUtenteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ContestoOperativo {
+            get {
+                return this.contestoOperativoField;
+            }
+            set {
+                this.contestoOperativoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IdentificativoAssistito {
+            get {
+                return this.identificativoAssistitoField;
+            }
+            set {
+                this.identificativoAssistitoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string PresaInCarico {
+            get {
+                return this.presaInCaricoField;
+            }
+            set {
+                this.presaInCaricoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IdentificativoApplicativoRichiedente {
+            get {
+                return this.identificativoApplicativoRichiedenteField;
+            }
+            set {
+                this.identificativoApplicativoRichiedenteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string FornitoreApplicativoRichiedente {
+            get {
+                return this.fornitoreApplicativoRichiedenteField;
+            }
+            set {
+                this.fornitoreApplicativoRichiedenteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string VersioneApplicativoRichiedente {
+            get {
+                return this.versioneApplicativoRichiedenteField;
+            }
+            set {
+                this.versioneApplicativoRichiedenteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string DataRicercaDA {
+            get {
+                return this.dataRicercaDAField;
+            }
+            set {
+                this.dataRicercaDAField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string DataRicercaA {
+            get {
+                return this.dataRicercaAField;
+            }
+            set {
+                this.dataRicercaAField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
