@@ -1335,10 +1335,10 @@ namespace FSEINI
                     {
                         foreach (XmlNode node in fsexmldocumentresponse.SelectNodes("//ns4:elencoErrori", nsmanager))
                         {
-                            string errore = node.SelectSingleNode("//ns4:codEsito", nsmanager).InnerText;
+                            string errore = node.SelectSingleNode("ns4:codEsito", nsmanager).InnerText;
                             if (errore != "30")
                             {
-                                string descrizioneEErrore = node.SelectSingleNode("//ns4:desEsito", nsmanager).InnerText;
+                                string descrizioneEErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
                                 errori += (string.IsNullOrEmpty(errori) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneEErrore);
                             }
                         }
@@ -1347,10 +1347,10 @@ namespace FSEINI
                     {
                         foreach (XmlNode node in fsexmldocumentresponse.SelectNodes("//ns4:elencoErrori", nsmanager))
                         {
-                            string errore = node.SelectSingleNode("//ns4:codEsito", nsmanager).InnerText;
+                            string errore = node.SelectSingleNode("ns4:codEsito", nsmanager).InnerText;
                             if (errore != "30")
                             {
-                                string descrizioneEErrore = node.SelectSingleNode("//ns4:desEsito", nsmanager).InnerText;
+                                string descrizioneEErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
                                 status += (string.IsNullOrEmpty(status) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneEErrore);
                             }
                         }
