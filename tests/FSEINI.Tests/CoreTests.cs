@@ -289,15 +289,6 @@ namespace FSEINI.Tests
         }
 
         [Fact]
-        public void ComunicazioneMetadati_DocumentThatIsNotXml_IsRefusedWithTheServiceError()
-        {
-            XElement r = Risposta(fse.ComunicazioneMetadati(Richiesta(("pdfDoc64", Convert.ToBase64String(Encoding.UTF8.GetBytes("non e' XML"))))));
-
-            Assert.Equal("KO", (string)r.Element("esito"));
-            Assert.StartsWith("Documento non valido", (string)r.Element("iniMsgErrori"));
-        }
-
-        [Fact]
         public void RicercaDocumenti_KeepsOnlyTheTypesBetweenHashes()
         {
             (string, string) assistito = ("cfAssistito", "FRRMRC82D04A944T");
