@@ -62,7 +62,7 @@ namespace FSEINI.Tests
                 ["codiceFiscaleMedico"] = "RSSMRA70A01H501U", ["enteMedico"] = "080101", ["cfAssistito"] = "BNCLRA80A41F205X",
                 ["cfGenitoreTutore"] = "", ["ProxyUrl"] = "", ["ProxyUser"] = "", ["ProxyPassword"] = "", ["UtenteMW"] = "4D524F535349",
                 ["idInformativa"] = Informativa, ["cf1"] = "true", ["cf1Opzioni"] = "2026-12-01", ["cf2"] = "false", ["cf2Opzioni"] = "2026-12-02",
-                ["anagrafica"] = "true", ["anagraficaOpzioni"] = "2026-12-03", ["idDocumentoAssociato"] = "", ["pdfDoc64"] = Cda("11488-4", "DOC.1"),
+                ["anagrafica"] = "true", ["anagraficaOpzioni"] = "2026-12-03", ["idDocumentoAssociato"] = "", ["xmlIniDoc"] = "", ["xmlIniModulistica"] = "", ["pdfDoc64"] = Cda("11488-4", "DOC.1"),
             };
             foreach ((string nome, string valore) in campi)
             {
@@ -80,6 +80,22 @@ namespace FSEINI.Tests
         private static XElement Risposta(string xml)
         {
             return XElement.Parse(xml);
+        }
+
+        /// <summary>Calls the method with a forced response left for it, as a support technician does.</summary>
+        private XElement ConRispostaForzata(string metodo, object ricevuta, string richiesta)
+        {
+            string forzata = Path.Combine(HostDir, "DebugExchange", "FSEINI_" + metodo + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(forzata));
+            File.WriteAllText(forzata, ricevuta.Serialize());
+            try
+            {
+                return Risposta((string)typeof(IFseService).GetMethod(metodo).Invoke(fse, new object[] { richiesta }));
+            }
+            finally
+            {
+                File.Delete(forzata);
+            }
         }
 
         /// <summary>Points one service of the registry at a listener that answers its one request with the given status and body.</summary>
@@ -218,21 +234,12 @@ namespace FSEINI.Tests
         [Fact]
         public void ForcedResponse_IsUsedInsteadOfCallingTheService()
         {
-            string forzata = Path.Combine(HostDir, "DebugExchange", "FSEINI_RecuperoDocumento.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(forzata));
-            File.WriteAllText(forzata, new fseRecuperoDocumento.RecuperoDocumentoRicevuta { Esito = "recuperoDocumentoOK", Documento = new byte[] { 1, 2, 3 } }.Serialize());
-            try
-            {
-                XElement r = Risposta(fse.RecuperoDocumento(Richiesta(("idDocumento", "non-caricato"), ("idReposit", "x"), ("orgDoc", "y"))));
+            XElement r = ConRispostaForzata("RecuperoDocumento", new fseRecuperoDocumento.RecuperoDocumentoRicevuta { Esito = "recuperoDocumentoOK", Documento = new byte[] { 1, 2, 3 } },
+                Richiesta(("idDocumento", "non-caricato"), ("idReposit", "x"), ("orgDoc", "y")));
 
-                Assert.Equal("recuperoDocumentoOK", (string)r.Element("esito"));
-                Assert.Equal("AQID", (string)r.Element("iniPdfDoc64"));
-                Assert.Null(TraceExtension.TraceExtension.XmlRequest);
-            }
-            finally
-            {
-                File.Delete(forzata);
-            }
+            Assert.Equal("recuperoDocumentoOK", (string)r.Element("esito"));
+            Assert.Equal("AQID", (string)r.Element("iniPdfDoc64"));
+            Assert.Null(TraceExtension.TraceExtension.XmlRequest);
         }
 
         public static IEnumerable<object[]> RisposteKoWarn()
@@ -257,20 +264,10 @@ namespace FSEINI.Tests
         [MemberData(nameof(RisposteKoWarn))]
         public void KoAndWarnAnswers_JoinTheirErrorsLeavingOutR1And30_AndAnUnknownEsitoIsInvalid(string metodo, object ricevuta, string errori, string warning)
         {
-            string forzata = Path.Combine(HostDir, "DebugExchange", "FSEINI_" + metodo + ".xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(forzata));
-            File.WriteAllText(forzata, ricevuta.Serialize());
-            try
-            {
-                XElement r = Risposta((string)typeof(IFseService).GetMethod(metodo).Invoke(fse, new object[] { Richiesta(("xmlIniDoc", "x"), ("xmlIniModulistica", "y")) }));
+            XElement r = ConRispostaForzata(metodo, ricevuta, Richiesta());
 
-                Assert.Equal(errori, (string)r.Element("iniMsgErrori"));
-                Assert.Equal(warning, (string)r.Element("iniMsgWarning"));
-            }
-            finally
-            {
-                File.Delete(forzata);
-            }
+            Assert.Equal(errori, (string)r.Element("iniMsgErrori"));
+            Assert.Equal(warning, (string)r.Element("iniMsgWarning"));
         }
 
         [Fact]
