@@ -344,7 +344,7 @@ namespace FSEINI
                 string endpointUrl = GetRegistryValue("FSEInfo.URL.ComunicazioneConsensi");
                 if (string.IsNullOrEmpty(endpointUrl))
                 {
-                    endpointUrl = @"http://fse-host.example/FSEInfo/fseComunicazioneConsensi.asmx";
+                    endpointUrl = @"https://fse-host.example/FSEInfo/fseComunicazioneConsensi.asmx";
                 }
                 client.Url = endpointUrl;
                 client.Timeout = 10000;

@@ -26,7 +26,7 @@ namespace FSEINI.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://fse-host.example/FSEInfo/fseComunicazioneConsensi.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://fse-host.example/FSEInfo/fseComunicazioneConsensi.asmx")]
         public string FSEINI_fseComunicazioneConsensi_fseComunicazioneConsensi {
             get {
                 return ((string)(this["FSEINI_fseComunicazioneConsensi_fseComunicazioneConsensi"]));

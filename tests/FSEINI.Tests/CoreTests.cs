@@ -297,6 +297,38 @@ namespace FSEINI.Tests
             Assert.Equal(new[] { "34105-7" }, r.Descendants("tipologiaDocumentoAlto").Select(t => t.Value));
         }
 
+        [Fact]
+        public void ComunicazioneConsensi_WithNoUrlInTheRegistry_GoesToTheServiceOverHttps()
+        {
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            string primaRiga = null;
+            Thread ascolto = new Thread(() =>
+            {
+                using (TcpClient client = proxy.AcceptTcpClient())
+                {
+                    primaRiga = new StreamReader(client.GetStream()).ReadLine();
+                }
+            }) { IsBackground = true };
+            ascolto.Start();
+            try
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey("REGISTRY_KEY_PLACEHOLDER"))
+                {
+                    key.DeleteValue("FSEInfo.URL.ComunicazioneConsensi");
+                }
+                fse.ComunicazioneConsensi(Richiesta(("ProxyUrl", "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port)));
+            }
+            finally
+            {
+                proxy.Stop();
+                FseHost.Program.Configure(service.BaseUrl);
+            }
+
+            Assert.True(ascolto.Join(10000));
+            Assert.Equal("CONNECT fse-host.example:443 HTTP/1.1", primaRiga);
+        }
+
         [Theory]
         [InlineData("TUTORE01", "DISABIL01", "cf_tutore=TUTORE01 pi|cf_disabilitato=DISABIL01 pi1", "TUTORE01")]
         [InlineData("", "DISABIL01", "cf_tutore=DISABIL01 pi1", "DISABIL01")]
