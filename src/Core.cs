@@ -124,7 +124,7 @@ namespace FSEINI
                     string forcedResponse = ManagerProxy.getInstance().DebugMessageManager.GetForcedExchangeFile("FSEINI", "RecuperoInformativa");
                     if (string.IsNullOrWhiteSpace(forcedResponse))
                     {
-                        ManagerProxy.getInstance().DebugLogManager.LogRequest(datiWS.Serialize(), "FSEINI", "RecuperoInformativa");
+                        ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(datiWS.Serialize()), "FSEINI", "RecuperoInformativa");
                         log.Debug(nomeMetodo + " - calling FSE web service to send informativa data and retrieve response");
                         responseWS = client.recuperoInformativa(datiWS);
                         log.Debug(nomeMetodo + " - after call to FSE web service to send informativa data and retrieve response");
@@ -214,7 +214,7 @@ namespace FSEINI
             {
                 if (TraceExtension.TraceExtension.XmlRequest != null)
                 {
-                    ManagerProxy.getInstance().DebugLogManager.LogRequest(TraceExtension.TraceExtension.XmlRequest.InnerXml, "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(TraceExtension.TraceExtension.XmlRequest.InnerXml), "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
                 if (TraceExtension.TraceExtension.XmlResponse != null)
                 {
@@ -370,7 +370,7 @@ namespace FSEINI
                     string forcedResponse = ManagerProxy.getInstance().DebugMessageManager.GetForcedExchangeFile("FSEINI", "ComunicazioneConsensi");
                     if (string.IsNullOrWhiteSpace(forcedResponse))
                     {
-                        ManagerProxy.getInstance().DebugLogManager.LogRequest(datiWS.Serialize(), "FSEINI", "ComunicazioneConsensi");
+                        ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(datiWS.Serialize()), "FSEINI", "ComunicazioneConsensi");
                         log.Debug(nomeMetodo + " - calling FSE web service to send communication consensi data and retrieve response");
                         responseWS = client.comunicazioneConsensi(datiWS);
                         log.Debug(nomeMetodo + " - after call to FSE web service to send communication consensi data and retrieve response");
@@ -447,7 +447,7 @@ namespace FSEINI
             {
                 if (TraceExtension.TraceExtension.XmlRequest != null)
                 {
-                    ManagerProxy.getInstance().DebugLogManager.LogRequest(TraceExtension.TraceExtension.XmlRequest.InnerXml, "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(TraceExtension.TraceExtension.XmlRequest.InnerXml), "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
                 if (TraceExtension.TraceExtension.XmlResponse != null)
                 {
@@ -529,7 +529,7 @@ namespace FSEINI
                     string forcedResponse = ManagerProxy.getInstance().DebugMessageManager.GetForcedExchangeFile("FSEINI", "StatoConsensi");
                     if (string.IsNullOrWhiteSpace(forcedResponse))
                     {
-                        ManagerProxy.getInstance().DebugLogManager.LogRequest(datiWS.Serialize(), "FSEINI", "StatoConsensi");
+                        ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(datiWS.Serialize()), "FSEINI", "StatoConsensi");
                         log.Debug(nomeMetodo + " - calling FSE web service to send consensi status data and retrieve response");
                         responseWS = client.statoConsensi(datiWS);
                         log.Debug(nomeMetodo + " - after call to FSE web service to send consensi status data and retrieve response");
@@ -633,7 +633,7 @@ namespace FSEINI
             {
                 if (TraceExtension.TraceExtension.XmlRequest != null)
                 {
-                    ManagerProxy.getInstance().DebugLogManager.LogRequest(TraceExtension.TraceExtension.XmlRequest.InnerXml, "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(TraceExtension.TraceExtension.XmlRequest.InnerXml), "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
                 if (TraceExtension.TraceExtension.XmlResponse != null)
                 {
@@ -731,7 +731,7 @@ namespace FSEINI
                     string forcedResponse = ManagerProxy.getInstance().DebugMessageManager.GetForcedExchangeFile("FSEINI", "RicercaDocumenti");
                     if (string.IsNullOrWhiteSpace(forcedResponse))
                     {
-                        ManagerProxy.getInstance().DebugLogManager.LogRequest(datiWS.Serialize(), "FSEINI", "RicercaDocumenti");
+                        ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(datiWS.Serialize()), "FSEINI", "RicercaDocumenti");
                         log.Debug(nomeMetodo + " - calling FSE web service to get documentation list and retrieve response");
                         responseWS = client.ricercaDocumenti(datiWS);
                         log.Debug(nomeMetodo + " - after call to FSE web service to get documentation list and retrieve response");
@@ -845,7 +845,7 @@ namespace FSEINI
             {
                 if (TraceExtension.TraceExtension.XmlRequest != null)
                 {
-                    ManagerProxy.getInstance().DebugLogManager.LogRequest(TraceExtension.TraceExtension.XmlRequest.InnerXml, "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(TraceExtension.TraceExtension.XmlRequest.InnerXml), "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
                 if (TraceExtension.TraceExtension.XmlResponse != null)
                 {
@@ -938,7 +938,7 @@ namespace FSEINI
                     string forcedResponse = ManagerProxy.getInstance().DebugMessageManager.GetForcedExchangeFile("FSEINI", "RecuperoDocumento");
                     if (string.IsNullOrWhiteSpace(forcedResponse))
                     {
-                        ManagerProxy.getInstance().DebugLogManager.LogRequest(datiWS.Serialize(), "FSEINI", "RecuperoDocumento");
+                        ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(datiWS.Serialize()), "FSEINI", "RecuperoDocumento");
                         log.Debug(nomeMetodo + " - calling FSE web service to send document detail data and retrieve response");
                         responseWS = client.recuperoDocumento(datiWS);
                         log.Debug(nomeMetodo + " - after call to FSE web service to send document detail data and retrieve response");
@@ -1023,7 +1023,7 @@ namespace FSEINI
             {
                 if (TraceExtension.TraceExtension.XmlRequest != null)
                 {
-                    ManagerProxy.getInstance().DebugLogManager.LogRequest(TraceExtension.TraceExtension.XmlRequest.InnerXml, "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    ManagerProxy.getInstance().DebugLogManager.LogRequest(MaskSecrets(TraceExtension.TraceExtension.XmlRequest.InnerXml), "FSEINI", System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
                 if (TraceExtension.TraceExtension.XmlResponse != null)
                 {
@@ -1103,10 +1103,10 @@ namespace FSEINI
             postData.Append("\r\n");
 
             string requestFile = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FSEINI"), "ComunicazioneMetadati.txt");
-            File.WriteAllText(requestFile, postData.ToString());
+            File.WriteAllText(requestFile, MaskSecrets(postData.ToString()));
             File.AppendAllText(requestFile, documentContent);
             File.AppendAllText(requestFile, "\r\n--FseMetadatiBoundary--\r\n");
-            byte[] requestBytes = File.ReadAllBytes(requestFile);
+            byte[] requestBytes = Encoding.UTF8.GetBytes(postData.ToString() + documentContent + "\r\n--FseMetadatiBoundary--\r\n");
 
             try
             {
@@ -1548,7 +1548,8 @@ namespace FSEINI
             {
                 return xml;
             }
-            return Regex.Replace(xml, "<(password|pin|ProxyPassword)>[^<]*</", "<$1>***</");
+            xml = Regex.Replace(xml, "\"pin\" : \"[^\"]*\"", "\"pin\" : \"***\"");
+            return Regex.Replace(xml, "<(password|pin|pinCode|ProxyPassword)(\\s[^>]*)?>[^<]*</", "<$1$2>***</");
         }
 
         public static class FSEINIMessage

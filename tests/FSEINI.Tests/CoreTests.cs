@@ -165,7 +165,9 @@ namespace FSEINI.Tests
             (string, string) assistito = ("cfAssistito", "GLLLCU75C03F839Y");
             string documento = Cda("11502-2", "DOC.2");
 
-            XElement inviato = Risposta(fse.ComunicazioneMetadati(Richiesta(assistito, ("pdfDoc64", documento))));
+            XElement inviato = null;
+            string scritto = ScrittoNelDebugLog(() => inviato = Risposta(fse.ComunicazioneMetadati(Richiesta(assistito, ("pdfDoc64", documento)))));
+            string richiesta = File.ReadAllText(Path.Combine(HostDir, "FSEINI", "ComunicazioneMetadati.txt"));
             XElement trovato = Risposta(fse.RicercaDocumenti(Richiesta(assistito))).Element("datiDocumento").Element("datoDocumento");
             XElement recuperato = Risposta(fse.RecuperoDocumento(Richiesta(assistito, ("idDocumento", (string)trovato.Element("idDoc")),
                 ("idReposit", (string)trovato.Element("idRepository")), ("orgDoc", (string)trovato.Element("orgDoc")))));
@@ -176,6 +178,8 @@ namespace FSEINI.Tests
             Assert.Equal(Struttura, (string)trovato.Element("enteAutore"));
             Assert.Equal("recuperoDocumentoOK", (string)recuperato.Element("esito"));
             Assert.Equal(documento, (string)recuperato.Element("iniPdfDoc64"));
+            Assert.Contains("\"pin\" : \"***\"", richiesta);
+            Assert.DoesNotContain("12345678", richiesta + scritto);
         }
 
         [Fact]
@@ -342,22 +346,30 @@ namespace FSEINI.Tests
             Assert.Equal(genitore, richiesta.Elements().Single(e => e.Name.LocalName == "IdentificativoGenitoreConsenso").Value);
         }
 
-        [Fact]
-        public void SoapEnvelopesSentAndReceived_ReachTheDebugLog()
+        /// <summary>What the call appends to the debug log.</summary>
+        private static string ScrittoNelDebugLog(Action chiamata)
         {
             string log = Path.Combine(HostDir, "DebugLog", "FSEINI.log");
             long prima = File.Exists(log) ? new FileInfo(log).Length : 0;
 
-            fse.StatoConsensi(Richiesta());
+            chiamata();
 
-            string scritto;
             using (FileStream stream = File.OpenRead(log))
             {
                 stream.Position = prima;
-                scritto = new StreamReader(stream).ReadToEnd();
+                return new StreamReader(stream).ReadToEnd();
             }
+        }
+
+        [Fact]
+        public void SoapEnvelopesSentAndReceived_ReachTheDebugLog_WithThePinMasked()
+        {
+            string scritto = ScrittoNelDebugLog(() => fse.StatoConsensi(Richiesta()));
+
             Assert.Contains("Body><StatoConsensiRichiesta xmlns=\"http://statoconsensirichiesta.xsd.fse.ini.finanze.it\">", scritto);
             Assert.Contains("Body><StatoConsensiRicevuta xmlns=\"http://statoconsensiricevuta.xsd.fse.ini.finanze.it\">", scritto);
+            Assert.Contains("<pinCode>***</pinCode>", scritto);
+            Assert.DoesNotContain("12345678", scritto);
         }
     }
 }
