@@ -1516,6 +1516,7 @@ namespace FSEINI
             if (key != null)
             {
                 object value = key.GetValue(nome);
+                key.Close();
                 if (value != null)
                 {
                     return value.ToString();
