@@ -258,8 +258,8 @@ namespace FSEINI
             IdUtenteMw = xmlNod_inputParams["UtenteMW"].InnerText;
 
 
-            string cfAssistitoConSenso = xmlNod_inputParams["cfAssistitoConsenso"]?.InnerText ?? string.Empty;
-            string cfAssistitoConSenso2 = xmlNod_inputParams["cfAssistitoConsenso2"]?.InnerText ?? string.Empty;
+            string cfAssistitoConsenso = xmlNod_inputParams["cfAssistitoConsenso"]?.InnerText ?? string.Empty;
+            string cfAssistitoConsenso2 = xmlNod_inputParams["cfAssistitoConsenso2"]?.InnerText ?? string.Empty;
 
             DateTime dtTmp;
             cf1Opzioni = DateTime.TryParseExact(cf1Opzioni, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dtTmp) ? dtTmp.AddMinutes(-1).ToString("yyyy-MM-ddTHH:mm:ss") : cf1Opzioni;
@@ -277,28 +277,28 @@ namespace FSEINI
                 datiWS.PresaInCarico = "N.A.";
                 datiWS.TipoAttivita = "Modifica";
                 datiWS.IdentificativoAssistitoConsenso = cfAssistito;
-                datiWS.IdentificativoGenitoreConsenso = string.IsNullOrWhiteSpace(cfAssistitoConSenso) ? cfAssistitoConSenso2 : cfAssistitoConSenso;
-                datiWS.IdentificativoAssistitoGenitoreTutore = string.IsNullOrWhiteSpace(cfAssistitoConSenso) ? cfAssistitoConSenso2 : cfAssistitoConSenso;
+                datiWS.IdentificativoGenitoreConsenso = string.IsNullOrWhiteSpace(cfAssistitoConsenso) ? cfAssistitoConsenso2 : cfAssistitoConsenso;
+                datiWS.IdentificativoAssistitoGenitoreTutore = string.IsNullOrWhiteSpace(cfAssistitoConsenso) ? cfAssistitoConsenso2 : cfAssistitoConsenso;
 
 
                 // Aggiunta opzione cf tutore o disabilitato
-                if (!string.IsNullOrWhiteSpace(cfAssistitoConSenso) || !string.IsNullOrWhiteSpace(cfAssistitoConSenso2))
+                if (!string.IsNullOrWhiteSpace(cfAssistitoConsenso) || !string.IsNullOrWhiteSpace(cfAssistitoConsenso2))
                 {
                     System.Collections.Generic.List<fseComunicazioneConsensi.opzioniType> listaOpzioni = new System.Collections.Generic.List<fseComunicazioneConsensi.opzioniType>();
 
-                    if (!string.IsNullOrWhiteSpace(cfAssistitoConSenso))
+                    if (!string.IsNullOrWhiteSpace(cfAssistitoConsenso))
                     {
                         string chiave = "cf_tutore";
-                        string valore = cfAssistitoConSenso;
+                        string valore = cfAssistitoConsenso;
                         string tipo = "pi";
                         listaOpzioni.Add(
                             new fseComunicazioneConsensi.opzioniType { chiave = chiave, valore = valore, tipo = tipo }
                             );
                     }
-                    if (!string.IsNullOrWhiteSpace(cfAssistitoConSenso2))
+                    if (!string.IsNullOrWhiteSpace(cfAssistitoConsenso2))
                     {
-                        string chiave = string.IsNullOrWhiteSpace(cfAssistitoConSenso) ? "cf_tutore" : "cf_disabilitato";
-                        string valore = cfAssistitoConSenso2;
+                        string chiave = string.IsNullOrWhiteSpace(cfAssistitoConsenso) ? "cf_tutore" : "cf_disabilitato";
+                        string valore = cfAssistitoConsenso2;
                         string tipo = "pi1";
 
                         listaOpzioni.Add(
@@ -561,11 +561,11 @@ namespace FSEINI
                             {
                                 if (consenso.Data != null)
                                 {
-                                    XmlNode listaConsensoX = docResponse.CreateElement("listaConsenso");
-                                    listaConsensoX.AppendChild(createXmlNode(docResponse, "codConsenso", consenso.CodiceConsenso));
-                                    listaConsensoX.AppendChild(createXmlNode(docResponse, "desConsenso", consenso.ValoreConsenso));
-                                    listaConsensoX.AppendChild(createXmlNode(docResponse, "dataConsenso", consenso.Data));
-                                    listaConsensi.AppendChild(listaConsensoX);
+                                    XmlNode listaConsenso = docResponse.CreateElement("listaConsenso");
+                                    listaConsenso.AppendChild(createXmlNode(docResponse, "codConsenso", consenso.CodiceConsenso));
+                                    listaConsenso.AppendChild(createXmlNode(docResponse, "desConsenso", consenso.ValoreConsenso));
+                                    listaConsenso.AppendChild(createXmlNode(docResponse, "dataConsenso", consenso.Data));
+                                    listaConsensi.AppendChild(listaConsenso);
                                 }
                             }
                         }
@@ -663,7 +663,7 @@ namespace FSEINI
             string password = xmlNod_inputParams["password"].InnerText;
             string user = xmlNod_inputParams["user"].InnerText;
             string codiceFiscaleMedico = xmlNod_inputParams["codiceFiscaleMedico"].InnerText;
-            string enteAss = xmlNod_inputParams["enteMedico"].InnerText;
+            string enteMedico = xmlNod_inputParams["enteMedico"].InnerText;
             string assistito = xmlNod_inputParams["cfAssistito"].InnerText;
             string proxyUrl = xmlNod_inputParams["ProxyUrl"].InnerText;
             string proxyUser = xmlNod_inputParams["ProxyUser"].InnerText;
@@ -875,7 +875,7 @@ namespace FSEINI
             string password = xmlNod_inputParams["password"].InnerText;
             string user = xmlNod_inputParams["user"].InnerText;
             string codiceFiscaleMedico = xmlNod_inputParams["codiceFiscaleMedico"].InnerText;
-            string enteAss = xmlNod_inputParams["enteMedico"].InnerText;
+            string enteMedico = xmlNod_inputParams["enteMedico"].InnerText;
             string assistito = xmlNod_inputParams["cfAssistito"].InnerText;
             string proxyUrl = xmlNod_inputParams["ProxyUrl"].InnerText;
             string proxyUser = xmlNod_inputParams["ProxyUser"].InnerText;
@@ -1227,9 +1227,9 @@ namespace FSEINI
                         {
                             throw new Exception(resp.StatusDescription);
                         }
-                        using (StreamReader readDosyaGeneral = new StreamReader(resp.GetResponseStream()))
+                        using (StreamReader reader = new StreamReader(resp.GetResponseStream()))
                         {
-                            result = readDosyaGeneral.ReadToEnd();
+                            result = reader.ReadToEnd();
                             ManagerProxy.getInstance().DebugLogManager.LogResponse(result, "FSEINI", nomeMetodo);
 
                             return fseComunicazioneMetadati_parse_response(result);
@@ -1324,10 +1324,10 @@ namespace FSEINI
                 {
                     if (esito == "WARN" || esito == "OK")
                     {
-                        XmlNode xmlNode2 = fsexmldocumentresponse.SelectSingleNode("//ns4:urlPresaInCarica", nsmanager);
-                        if (xmlNode2 != null)
+                        XmlNode urlPresaInCaricaNode = fsexmldocumentresponse.SelectSingleNode("//ns4:urlPresaInCarica", nsmanager);
+                        if (urlPresaInCaricaNode != null)
                         {
-                            assertion = xmlNode2.InnerText;
+                            assertion = urlPresaInCaricaNode.InnerText;
                         }
 
                     }
@@ -1338,8 +1338,8 @@ namespace FSEINI
                             string errore = node.SelectSingleNode("ns4:codEsito", nsmanager).InnerText;
                             if (errore != "30")
                             {
-                                string descrizioneEErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
-                                errori += (string.IsNullOrEmpty(errori) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneEErrore);
+                                string descrizioneErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
+                                errori += (string.IsNullOrEmpty(errori) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneErrore);
                             }
                         }
                     }
@@ -1350,8 +1350,8 @@ namespace FSEINI
                             string errore = node.SelectSingleNode("ns4:codEsito", nsmanager).InnerText;
                             if (errore != "30")
                             {
-                                string descrizioneEErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
-                                status += (string.IsNullOrEmpty(status) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneEErrore);
+                                string descrizioneErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
+                                status += (string.IsNullOrEmpty(status) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneErrore);
                             }
                         }
                     }
