@@ -85,10 +85,7 @@ namespace FSEINI
                 datiWS.IdentificativoInformativa = cfAssistito;
                 if (!string.IsNullOrWhiteSpace(opzioni))
                 {
-                    string chiave = "VisualizzaLog";
-                    string valore = opzioni;
-
-                    datiWS.OpzioniRequest = new fseRecuperoInformativa.opzioniType[] { new fseRecuperoInformativa.opzioniType { chiave = chiave, valore = valore } };
+                    datiWS.OpzioniRequest = new fseRecuperoInformativa.opzioniType[] { new fseRecuperoInformativa.opzioniType { chiave = "VisualizzaLog", valore = opzioni } };
                 }
 
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -288,21 +285,14 @@ namespace FSEINI
 
                     if (!string.IsNullOrWhiteSpace(cfAssistitoConsenso))
                     {
-                        string chiave = "cf_tutore";
-                        string valore = cfAssistitoConsenso;
-                        string tipo = "pi";
                         listaOpzioni.Add(
-                            new fseComunicazioneConsensi.opzioniType { chiave = chiave, valore = valore, tipo = tipo }
+                            new fseComunicazioneConsensi.opzioniType { chiave = "cf_tutore", valore = cfAssistitoConsenso, tipo = "pi" }
                             );
                     }
                     if (!string.IsNullOrWhiteSpace(cfAssistitoConsenso2))
                     {
-                        string chiave = string.IsNullOrWhiteSpace(cfAssistitoConsenso) ? "cf_tutore" : "cf_disabilitato";
-                        string valore = cfAssistitoConsenso2;
-                        string tipo = "pi1";
-
                         listaOpzioni.Add(
-                            new fseComunicazioneConsensi.opzioniType { chiave = chiave, valore = valore, tipo = tipo }
+                            new fseComunicazioneConsensi.opzioniType { chiave = string.IsNullOrWhiteSpace(cfAssistitoConsenso) ? "cf_tutore" : "cf_disabilitato", valore = cfAssistitoConsenso2, tipo = "pi1" }
                             );
                     }
 
@@ -1391,8 +1381,6 @@ namespace FSEINI
 
             System.Xml.XmlNode xmlNod_inputParams = doc.SelectSingleNode("//inputParams");
 
-            string error = string.Empty;
-
             try
             {
                 string codicerisposta = xmlNod_inputParams["codicerisposta"].InnerText;
@@ -1435,7 +1423,7 @@ namespace FSEINI
                 log.Error(messaggio);
                 return CreaXMLRisposta(messaggio);
             }
-            return error;
+            return string.Empty;
         }
 
         private string CreaXMLRisposta(string messaggio, string codice = "MWIN")
