@@ -1295,7 +1295,7 @@ namespace FSEINI
 
                 string esito = string.Empty;
                 string errori = string.Empty;
-                string status = string.Empty;
+                string warning = string.Empty;
                 string assertion = string.Empty;
 
 
@@ -1308,7 +1308,7 @@ namespace FSEINI
                 esito = fsexmldocumentresponse.SelectSingleNode("//ns4:esito", nsmanager).InnerText;
                 if (esito != "KO" && esito != "OK" && esito != "WARN")
                 {
-                    status = "invalid result: " + esito;
+                    warning = "invalid result: " + esito;
                 }
                 else
                 {
@@ -1341,7 +1341,7 @@ namespace FSEINI
                             if (errore != "30")
                             {
                                 string descrizioneErrore = node.SelectSingleNode("ns4:desEsito", nsmanager).InnerText;
-                                status += (string.IsNullOrEmpty(status) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneErrore);
+                                warning += (string.IsNullOrEmpty(warning) ? string.Empty : System.Environment.NewLine) + createInformativaError(errore, descrizioneErrore);
                             }
                         }
                     }
@@ -1349,7 +1349,7 @@ namespace FSEINI
                 }
                 returnParams.AppendChild(createXmlNode(docResponse, "esito", esito));
                 returnParams.AppendChild(createXmlNode(docResponse, "iniMsgErrori", errori));
-                returnParams.AppendChild(createXmlNode(docResponse, "iniMsgWarning", status));
+                returnParams.AppendChild(createXmlNode(docResponse, "iniMsgWarning", warning));
                 returnParams.AppendChild(createXmlNode(docResponse, "assertion", assertion));
                 returnParams.AppendChild(createXmlNode(docResponse, "FSEResponse", fseResponse));
 
